@@ -120,6 +120,7 @@ public class AdSettings : MonoBehaviour {
 
 	internal static void HideBannerAd()
 	{
+		MyADMobScript.HideBanner();
 	}
 
 	public static void UpdateGUI(){

@@ -32,6 +32,7 @@ public class MyADMobScript : MonoBehaviour
 		rewardedVideoID = _rewardedVideoID;
 		RequestInterstial ();
 		RequestAdmobRewardBasedVideo ();
+		RequestBanner ();
 
 	}
 

@@ -128,4 +128,17 @@ public class AdHelperTests : IDisposable
 		MyChartboost.showRewardedVideo ();
 		Assert.Contains ("hackyhack: AdsSettings.cs - fail to load rewarded video", TakeLog ());
 	}
+
+	[Fact]
+	public void TheBannerIsShownAtTheBottomAndHiddenAndNothingHidesBeforeItIsRequested ()
+	{
+		TakeLog ();
+		AdSettings.showBanner ();
+		AdSettings.HideBannerAd ();
+		Assert.Equal (new[] { "AdMob stand-in: banner YOUR_ADMOB_BANNER_ID_ANDROID shown at Bottom", "AdMob stand-in: banner YOUR_ADMOB_BANNER_ID_ANDROID hidden" }, TakeLog ());
+		MyADMobScript.bannerView = null;
+		MyADMobScript.HideBanner ();
+		MyADMobScript.DestroyBanner ();
+		Assert.Empty (TakeLog ());
+	}
 }
