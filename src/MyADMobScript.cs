@@ -79,12 +79,12 @@ public class MyADMobScript : MonoBehaviour
 			print("hackyhack: Admob Interstial Loaded, show now!");
 			interstitial.Show ();
 			RequestInterstial ();
+			return true;
 		} else {
 			RequestInterstial ();
 			print ("hackyhack: Admob Interstial Not Loaded, request!");
 		}
-		// This returns true whether or not an ad was shown.
-		return true;
+		return false;
 	}
 
 	internal static void ShowAdmobRewardedVideo()

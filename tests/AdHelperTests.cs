@@ -93,6 +93,18 @@ public class AdHelperTests : IDisposable
 		Assert.True (MyADMobScript.interstitial.IsLoaded ());
 	}
 
+	[Fact]
+	public void AdMobsInterstitialAnswersWhetherItShowedAnAd ()
+	{
+		TakeLog ();
+		Assert.True (MyADMobScript.ShowInterstitial ());
+		Assert.Contains ("AdMob stand-in: interstitial YOUR_ADMOB_INTERSTITIAL_ID_ANDROID shown", TakeLog ());
+		InterstitialAd notLoaded = MyADMobScript.interstitial = new InterstitialAd ("YOUR_ADMOB_INTERSTITIAL_ID_ANDROID");
+		Assert.False (MyADMobScript.ShowInterstitial ());
+		Assert.NotSame (notLoaded, MyADMobScript.interstitial);
+		Assert.True (MyADMobScript.interstitial.IsLoaded ());
+	}
+
 	[Theory]
 	[InlineData (true)]
 	[InlineData (false)]
