@@ -77,7 +77,7 @@ namespace GoogleMobileAds.Api
 	public class RewardBasedVideoAd
 	{
 		// What the network pays for a watched video: its setting, not the game's.
-		public static readonly Reward NetworkReward = new Reward { Type = "coins", Amount = 2.5 };
+		public static readonly Reward NetworkReward = new Reward { Type = "coins", Amount = 1.5 };
 		public static RewardBasedVideoAd Instance { get; } = new RewardBasedVideoAd ();
 
 		public event EventHandler<Reward> OnAdRewarded;

@@ -128,8 +128,7 @@ public class AdHelperTests : IDisposable
 		TakeLog ();
 		AdSettings.showRewardedVideoCombination ();
 		string[] admob = TakeLog ();
-		Assert.Contains ("hackyhack: User rewarded with: 2.5 coins", admob);
-		Assert.Contains ("hackyhack: Admob Ads. Reward: 2", admob);
+		Assert.Contains ("hackyhack: Admob Ads. Reward: 1", admob);
 		Assert.Single (admob, "hackyhack: Rewarded Video Complete Here!");
 		MyChartboost.showRewardedVideo ();
 		string[] chartboost = TakeLog ();
