@@ -33,8 +33,12 @@ public class AdSettings : MonoBehaviour {
 			return;
 		}
 
-		//************************************************* IF NOT USING ADMOB JUST DELETE THIS LINE!=================================
+		//************************************************* IF NOT USING ADMOB JUST DELETE THESE LINES!=================================
+#if UNITY_IOS
+		MyADMobScript.Initialize(admobInterstialIDIOS, admobBannerIDIOS, admobRewardedVideoIOS);
+#else
 		MyADMobScript.Initialize(admobInterstialIDAndroid, admobBannerIDAndroid, admobRewardedVideoAndroid);
+#endif
 		// Preload both Chartboost formats so the fallback branches below have an ad ready when
 		// AdMob has none.
 		Chartboost.cacheRewardedVideo(CBLocation.Default);
@@ -151,6 +155,7 @@ public class AdSettings : MonoBehaviour {
 		Chartboost.shouldDisplayRewardedVideo -= shouldDisplayRewardedVideo;
 		Chartboost.didCompleteRewardedVideo -= didCompleteRewardedVideo;
 		Chartboost.didDisplayRewardedVideo -= didDisplayRewardedVideo;
+		Chartboost.willDisplayVideo -= willDisplayVideo;
 	}
 	#region Rewarded Video Delegate
 	
